@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class MaxText : MonoBehaviour {
+	void Start ()
+	{
+		
+	}
+	
+	void Update ()
+	{
+		
+	}
+}

@@ -47,8 +47,9 @@ public class LineCreator : MonoBehaviour
 
 	void Start ()
 	{
-		// Clears the win flag, which a static keeps from the last level.
+		// Clears the win and fail flags, which statics keep from the last level.
 		TimeCount.isWon = false;
+		TimeCount.isFailed = false;
 		isGameStarted = false;
 
 	}

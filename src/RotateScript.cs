@@ -16,9 +16,8 @@ public class RotateScript : MonoBehaviour
 
 	void Update()
 	{
-		// Dividing by time scale keeps it spinning when the hint pauses time; at zero this gives
-		// zero over zero.
-		transform.Rotate (rotate * (Time.deltaTime / Time.timeScale));
+		// Unscaled frame time keeps it spinning when the hint pauses time.
+		transform.Rotate (rotate * Time.unscaledDeltaTime);
 
 
 

@@ -71,6 +71,7 @@ public class TimeCount : MonoBehaviour
                         resultTime = actualTimeOut;
                         resultShape = lineCreator.lineCount;
                         FailedScript.isFailed = true;
+                        isFailed = true;
                         FailPanel.SetActive(true);
                     }
                 }

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using UnityEngine.Assertions;
-using UnityEngine.SocialPlatforms;
 using System.Runtime.InteropServices;
 public class WinScript : MonoBehaviour
 {

@@ -32,7 +32,7 @@ static class Game
 
 	public static void Run (params string[] commands)
 	{
-		foreach (string command in commands)
+		foreach (string command in commands.SelectMany (c => c.Split (';')))
 			Program.Run (command);
 	}
 
@@ -48,5 +48,11 @@ static class Game
 
 	public static T Get<T> (string name) => Find (name).GetComponent<T> ();
 
-	public const string OpenLevel1 = "click Play;click Level_1";
+	public static int Count (string text, string what) => (text.Length - text.Replace (what, "").Length) / what.Length;
+
+	// Level 1 opened from the start screen, and its first frame run.
+	public const string OpenLevel1 = "click Play;click Level_1;wait 0.02";
+	public const string Draw = "down 0 0;move 1 1;up 1 1";
+	public const string Win = Draw + ";enter Line(Clone) LineTriggerDetection;wait 1.5";
+	public const string Shows = "Interstitial ad ca-app-pub-0000000000000000/1111111111 shows";
 }

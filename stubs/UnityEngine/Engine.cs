@@ -25,11 +25,12 @@ namespace UnityEngine
 		// A prefab is an object kept out of the scene: only its copies run.
 		public static GameObject Prefab (GameObject original)
 		{
-			objects.RemoveAll (o => Tree (original).Contains (o));
+			List<GameObject> tree = Tree (original).ToList ();
+			objects.RemoveAll (tree.Contains);
 			return original;
 		}
 
-		public static IEnumerable<GameObject> Tree (GameObject o) => new [] { o }.Concat (o.transform.children.SelectMany (c => Tree (c.gameObject)));
+		static IEnumerable<GameObject> Tree (GameObject o) => new [] { o }.Concat (o.transform.children.SelectMany (c => Tree (c.gameObject)));
 
 		// Every object but the DontDestroyOnLoad ones goes, the scene is built and woken, then
 		// OnLevelWasLoaded(build index) goes to every object and the new scripts start.

@@ -83,5 +83,5 @@ public static class Program
 	static float Number (string text) => float.Parse (text, CultureInfo.InvariantCulture);
 
 	// An active object of that name goes first, as the physics engine only sees active ones.
-	static GameObject Named (string name) => Engine.objects.OrderBy (o => !o.activeInHierarchy).FirstOrDefault (o => o.name == name) ?? throw new ArgumentException ("no object named " + name);
+	public static GameObject Named (string name) => Engine.objects.OrderBy (o => !o.activeInHierarchy).FirstOrDefault (o => o.name == name) ?? throw new ArgumentException ("no object named " + name);
 }

@@ -44,7 +44,7 @@ static class Game
 		return text;
 	}
 
-	public static GameObject Find (string name) => Engine.objects.OrderBy (o => !o.activeInHierarchy).First (o => o.name == name);
+	public static GameObject Find (string name) => Program.Named (name);
 
 	public static T Get<T> (string name) => Find (name).GetComponent<T> ();
 

@@ -80,8 +80,7 @@ namespace UnityEngine
 				body.transform.position += (Vector3)body.velocity * Time.deltaTime;
 			}
 			Safe ("input", events);
-			foreach (GameObject o in objects.ToList ())
-				Each (o, "Update");
+			Tick ("Update");
 			foreach (var due in invokes.Where (i => i.due <= Time.time).ToList ()) {
 				invokes.Remove (due);
 				if (!due.target.destroyed)
@@ -90,8 +89,7 @@ namespace UnityEngine
 			foreach (var c in coroutines.ToList ())
 				if (c.owner.destroyed || !Step (c.owner, c.routine))
 					coroutines.Remove (c);
-			foreach (GameObject o in objects.ToList ())
-				Each (o, "LateUpdate");
+			Tick ("LateUpdate");
 			Input.mouseDown = Input.mouseUp = Input.escape = false;
 			DestroyPending ();
 			if (pendingScene != null)
@@ -165,8 +163,15 @@ namespace UnityEngine
 		static void Each (GameObject o, string message, params object[] args)
 		{
 			foreach (MonoBehaviour b in Live (o))
-				if (b.started || message == "Awake" || message == "OnLevelWasLoaded")
-					Call (b, message, args);
+				Call (b, message, args);
+		}
+
+		// Update and LateUpdate go only to scripts that have started.
+		static void Tick (string message)
+		{
+			foreach (GameObject o in objects.ToList ())
+				foreach (MonoBehaviour b in Live (o).Where (b => b.started))
+					Call (b, message);
 		}
 
 		internal static void Call (MonoBehaviour b, string message, params object[] args)

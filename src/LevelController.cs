@@ -88,8 +88,9 @@ public class LevelController : MonoBehaviour
 		panel.gameObject.SetActive(false);
 		//clear the hint image
 		Destroy (hintPlace.GetComponent<Image> ());
-		//distroy the add
+		//distroy the add, and load a new one for the next hint or fail
 		banner.interstitial.Destroy();
+		banner.RequestInterstitial();
 
 	}
 

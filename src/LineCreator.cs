@@ -165,6 +165,13 @@ Destroy (lineGo.gameObject);
 			}else
 			{
 			FallControl();
+			// A release outside the area ends the stroke; a line never shown is destroyed.
+			if (Input.GetMouseButtonUp (0) && lineGo!=null && !lineGo.activeInHierarchy)
+			{
+				Destroy (lineGo);
+				activeLine = null;
+				mouseCollider.SetActive(false);
+			}
 			}
 		}
 		// Reaching ten lines shows the max message, which blocks new lines.

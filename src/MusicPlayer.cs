@@ -28,7 +28,12 @@ public class MusicPlayer : MonoBehaviour
 	}
 	public void OnLevelWasLoaded(int level)
 	{
-		// Scenes 2 to 4 play quieter; other indexes keep the current volume.
+		// Scenes 2 to 4 play quieter; other indexes keep the current volume. Sound turned off
+		// (volume 0) stays off.
+		if(music.volume==0)
+		{
+			return;
+		}
 		if(level==2 || level==3 || level==4)
 		{
 			music.volume=0.1f;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System.Diagnostics;
 public class StartController : MonoBehaviour
 {
     public GameObject panel;
@@ -43,11 +42,11 @@ public class StartController : MonoBehaviour
     public void quitGame()
     {
         print("Quit requested");
-        // In the editor this only logs. Elsewhere it ends the process at once.
+        // In the editor this only logs. Elsewhere the application quits normally.
         if (!Application.isEditor)
         {
 
-            Process.GetCurrentProcess().Kill();
+            Application.Quit();
         }
     }
 

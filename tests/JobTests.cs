@@ -29,6 +29,7 @@ public class JobTests
 		host.StandardInput.Close ();
 		string printed = host.StandardOutput.ReadToEnd ();
 		Assert.True (host.WaitForExit (30000));
+		Assert.Equal (0, host.ExitCode);
 		Assert.Contains ("Quit requested", printed);
 		Assert.DoesNotContain ("scene StartScene", printed);
 	}
@@ -59,6 +60,9 @@ public class JobTests
 		Game.Run ("click Sound");
 		Assert.Equal (0.3f, Game.Get<AudioSource> ("MusicPlayer").volume);
 		Assert.Equal ("sound on", Game.Get<Image> ("Sound").sprite.name);
+		Game.Run ("click Sound", "click Play", "key escape");
+		Assert.Equal (0, Game.Get<AudioSource> ("MusicPlayer").volume);
+		Assert.Equal ("sound off", Game.Get<Image> ("Sound").sprite.name);
 	}
 
 	[Fact]

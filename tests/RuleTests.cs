@@ -42,8 +42,8 @@ public class RuleTests
 	[Fact]
 	public void APressOutsideThePlayAreaShowsNoLine ()
 	{
-		Game.Start (Game.OpenLevel1, "down 6 0", "move 7 0", "up 7 0");
-		Assert.False (Game.Find ("Line(Clone)").activeInHierarchy);
+		Game.Start (Game.OpenLevel1, "down 6 0", "move 7 0", "up 7 0", "move 0 0");
+		Assert.DoesNotContain (Engine.objects, o => o.name == "Line(Clone)");
 		Assert.Equal (0, Game.Get<LineCreator> ("LineCreator").lineCount);
 		Assert.False (LineCreator.isGameStarted);
 	}

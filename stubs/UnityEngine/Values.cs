@@ -123,6 +123,9 @@ namespace UnityEngine
 		public static bool isEditor => false;
 
 		public static void OpenURL (string url) => Debug.Log ("OpenURL " + url);
+
+		// The player shuts down normally.
+		public static void Quit () => Environment.Exit (0);
 	}
 
 	public static class Debug

@@ -12,7 +12,7 @@ public class RedWinLine : MonoBehaviour
 		{
 			// The red tint marks the winning contact for the player.
 			spriteRender=GetComponent<SpriteRenderer>();
-			spriteRender.color= new Color(1f,0,0,1f);
+			spriteRender.color= Color.red;
 			TimeCount.isWon=true;
 			// Freezing the body that hit holds it in place after the win.
 			col.gameObject.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;

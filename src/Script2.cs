@@ -10,7 +10,7 @@ public class Script2 : MonoBehaviour
 		{
 			spriteRender=GetComponent<SpriteRenderer>();
 			// The red tint marks the winning contact for the player.
-			spriteRender.color= new Color(1f,0,0,1f);
+			spriteRender.color= Color.red;
 			TimeCount.isWon=true;
 			// Freezing the ball holds it where it touched.
 			col.gameObject.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;

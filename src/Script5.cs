@@ -11,7 +11,7 @@ public class Script5 : MonoBehaviour
 			spriteRender=GetComponent<SpriteRenderer>();
 			// The ball is frozen before the tint, so it stays at the contact point.
 			col.gameObject.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
-			spriteRender.color=new Color(1f,0,0,1f);
+			spriteRender.color=Color.red;
 		}
 
 

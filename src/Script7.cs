@@ -21,7 +21,7 @@ public class Script7 : MonoBehaviour
 			count++;
 			col.gameObject.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Static;
 			spriteRender = GetComponent<SpriteRenderer> ();
-			spriteRender.color = new Color (1f, 0, 0, 1f);
+			spriteRender.color = Color.red;
 			print(count);
 		}
 	}
@@ -32,7 +32,7 @@ public class Script7 : MonoBehaviour
 		if (count == 2) {
 			TimeCount.isWon = true;
 			spriteRender = GetComponent<SpriteRenderer> ();
-			spriteRender.color = new Color (1f, 0, 0, 1f);
+			spriteRender.color = Color.red;
 			count = 0;
 		}
 	}

@@ -14,7 +14,7 @@ public class ScriptCollider : MonoBehaviour
 		{
 			spriteRender=GetComponent<SpriteRenderer>();
 			// The red tint marks the winning contact for the player.
-			spriteRender.color= new Color(1f,0,0,1f);
+			spriteRender.color= Color.red;
 			TimeCount.isWon=true;
 			print("now Won");
 		}

@@ -16,7 +16,7 @@ public class ScriptCollider2 : MonoBehaviour
 		if(count==2)
 		{
 			spriteRender=GetComponent<SpriteRenderer>();
-			spriteRender.color= new Color(1f,0,0,1f);
+			spriteRender.color= Color.red;
 			TimeCount.isWon=true;
 			print("now Won");
 		}

@@ -74,7 +74,7 @@ public class LineCreator : MonoBehaviour
 			
 		
 			//Instantiate the line at the position of the mouse
-			lineGo = GameObject.Instantiate(linePrefab) as GameObject;
+			lineGo = GameObject.Instantiate(linePrefab);
 			activeLine = lineGo.GetComponent<Line>();
 			// Kept hidden until the pointer is inside the play area, so a click outside never
 			// shows a line.

@@ -95,9 +95,9 @@ public class StarController : MonoBehaviour
     {
         levelChild = SelectionPage.transform.GetChild(count - 1);
         levelNo = levelChild.transform.GetChild(0).gameObject.GetComponent<Text>().text;
-        stringSuccessStar = "Success_Star" + levelNo + string.Empty;
-        stringTimeStar = "Time_Star" + levelNo + string.Empty;
-        stringShapeStar = "Shape_Star" + levelNo + string.Empty;
+        stringSuccessStar = "Success_Star" + levelNo;
+        stringTimeStar = "Time_Star" + levelNo;
+        stringShapeStar = "Shape_Star" + levelNo;
         if (PlayerPrefs.GetInt(stringSuccessStar) == 1)
         {
             TimeStar = levelChild.transform.GetChild(1);

@@ -128,7 +128,7 @@ public class WinScript : MonoBehaviour
             ShapeStar = 1;
         }
 
-        successStar = "Success_Star" + LevelManager.selectedLevelno + string.Empty;
+        successStar = "Success_Star" + LevelManager.selectedLevelno;
         // Flags are written only while the stored value is below 1, so an earned star is never
         // lost on a replay. levelReached advances only when this level's success flag is first
         // set.
@@ -138,12 +138,12 @@ public class WinScript : MonoBehaviour
             achivedLevel = PlayerPrefs.GetInt("levelReached");
             PlayerPrefs.SetInt("levelReached", achivedLevel + 1);
         }
-        timeStar = "Time_Star" + LevelManager.selectedLevelno + string.Empty;
+        timeStar = "Time_Star" + LevelManager.selectedLevelno;
         if (PlayerPrefs.GetInt(timeStar) < 1)
         {
             PlayerPrefs.SetInt(timeStar, TimeStar);
         }
-        timeShape = "Shape_Star" + LevelManager.selectedLevelno + string.Empty;
+        timeShape = "Shape_Star" + LevelManager.selectedLevelno;
         if (PlayerPrefs.GetInt(timeShape) < 1)
         {
             PlayerPrefs.SetInt(timeShape, ShapeStar);

@@ -6,7 +6,7 @@ public class StarController : MonoBehaviour
     GameObject SelectionPage;
     public LevelManager levelManager;
     Transform levelChild;
-    Transform TimeStar;
+    Transform star;
     Transform child;
     int count;
     int pageno = 1;
@@ -100,19 +100,19 @@ public class StarController : MonoBehaviour
         stringShapeStar = "Shape_Star" + levelNo;
         if (PlayerPrefs.GetInt(stringSuccessStar) == 1)
         {
-            TimeStar = levelChild.transform.GetChild(1);
-            TimeStar.gameObject.GetComponent<Image>().enabled = true;
+            star = levelChild.transform.GetChild(1);
+            star.gameObject.GetComponent<Image>().enabled = true;
 
         }
         if (PlayerPrefs.GetInt(stringTimeStar) == 1)
         {
-            TimeStar = levelChild.transform.GetChild(2);
-            TimeStar.gameObject.GetComponent<Image>().enabled = true;
+            star = levelChild.transform.GetChild(2);
+            star.gameObject.GetComponent<Image>().enabled = true;
         }
         if (PlayerPrefs.GetInt(stringShapeStar) == 1)
         {
-            TimeStar = levelChild.transform.GetChild(3);
-            TimeStar.gameObject.GetComponent<Image>().enabled = true;
+            star = levelChild.transform.GetChild(3);
+            star.gameObject.GetComponent<Image>().enabled = true;
         }
     }
 }

@@ -30,7 +30,7 @@ public class WinScript : MonoBehaviour
     string timeLevel;
     string successStar;
     string timeStar;
-    string timeShape;
+    string shapeStar;
     string levelReached;
     public GameObject nextButton;
     public GameObject menuButton;
@@ -143,10 +143,10 @@ public class WinScript : MonoBehaviour
         {
             PlayerPrefs.SetInt(timeStar, TimeStar);
         }
-        timeShape = "Shape_Star" + LevelManager.selectedLevelno;
-        if (PlayerPrefs.GetInt(timeShape) < 1)
+        shapeStar = "Shape_Star" + LevelManager.selectedLevelno;
+        if (PlayerPrefs.GetInt(shapeStar) < 1)
         {
-            PlayerPrefs.SetInt(timeShape, ShapeStar);
+            PlayerPrefs.SetInt(shapeStar, ShapeStar);
         }
 
 
